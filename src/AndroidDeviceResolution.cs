@@ -1023,7 +1023,7 @@ public class AndroidDeviceResolution : MonoBehaviour
                 }
                 break;
 
-            case "Pols rekken":
+            case "Onderarm rekken":
                 if (portrait)
                 {
                     switch (size)

@@ -394,53 +394,53 @@ public class ButtonManager : MonoBehaviour {
 			EnableButtons (amount);
 	}
 
-    // Dictionary with buttons
+    // Dictionary with buttons: each exercise's 1-based slot in its region's grid, in the order of
+    // the Set...Sprites methods. Squat, listed by Back and Knee, keeps 1, the Knee slot it is
+    // chosen from in this Lite build.
     void SetButtonDict()
     {
         // Shoulder
-        buttonDict.Add("Slingeren", 1);
-        buttonDict.Add("Handen draaien", 2);
-        buttonDict.Add("Schouder zijwaarts bewegen", 3); // new
-        buttonDict.Add("Schouder voor en achterwaarts bewegen", 4); // new
-        buttonDict.Add("Zagen", 5);
-        buttonDict.Add("Elastieken binnen", 6);
-        buttonDict.Add("Elastieken buiten", 7);
-        buttonDict.Add("Opdrukken tegen de muur", 8);
-        // Katrollen is numbered 9 here even though it is shown in slot 0 of the grid, so these
-        // numbers do not follow grid slot order.
-        buttonDict.Add("Katrollen", 9);
+        buttonDict.Add("Slingeren", 2);
+        buttonDict.Add("Handen draaien", 3);
+        buttonDict.Add("Schouder zijwaarts bewegen", 4);
+        buttonDict.Add("Schouder voor en achterwaarts bewegen", 5);
+        buttonDict.Add("Zagen", 8);
+        buttonDict.Add("Elastieken binnen", 9);
+        buttonDict.Add("Elastieken buiten", 10);
+        buttonDict.Add("Opdrukken tegen de muur", 7);
+        buttonDict.Add("Katrollen", 1);
 
         // Back
         buttonDict.Add("Squat", 1);
-        buttonDict.Add("Benen wiegen", 2);
-        buttonDict.Add("Bolletje maken", 3);
-        buttonDict.Add("Benen naar borst bewegen", 4); // new
-        buttonDict.Add("Bruggetje maken", 5); // new
-        buttonDict.Add("Benen verlengen", 6);
-        buttonDict.Add("Hol-bol kantelen", 7);
-        buttonDict.Add("Superman zweven", 8);
-        buttonDict.Add("Plank maken", 9); // NEW
-        buttonDict.Add("Zijwaarts opdrukken", 10); // new
-        buttonDict.Add("Buigen", 11);
-        buttonDict.Add("Dwarse buikspieren trainen", 12);
-        buttonDict.Add("Puppyhouding", 13); // new
-        buttonDict.Add("Veren", 14);
+        buttonDict.Add("Benen wiegen", 3);
+        buttonDict.Add("Bolletje maken", 1);
+        buttonDict.Add("Benen naar borst bewegen", 2);
+        buttonDict.Add("Bruggetje maken", 10);
+        buttonDict.Add("Benen verlengen", 5);
+        buttonDict.Add("Hol-bol kantelen", 6);
+        buttonDict.Add("Superman zweven", 11);
+        buttonDict.Add("Plank maken", 12);
+        buttonDict.Add("Zijwaarts opdrukken", 13);
+        buttonDict.Add("Buigen", 4);
+        buttonDict.Add("Dwarse buikspieren trainen", 9);
+        buttonDict.Add("Puppyhouding", 8);
+        buttonDict.Add("Veren", 7);
 
         // Neck
-        buttonDict.Add("Rekken zijkant nek", 1);
+        buttonDict.Add("Rekken zijkant nek", 4);
         buttonDict.Add("Draaien nek", 2);
-        buttonDict.Add("Buigen nek", 3);
-        buttonDict.Add("NHanden draaien", 4);
-        buttonDict.Add("Onderkin maken", 5);
+        buttonDict.Add("Buigen nek", 1);
+        buttonDict.Add("NHanden draaien", 3);
+        buttonDict.Add("Onderkin maken", 6);
         
         // Knee
         buttonDict.Add("KSquat", 1);
-        buttonDict.Add("Squat op een been", 2);
-        buttonDict.Add("Goodmorning", 3);
-        buttonDict.Add("Uitvalspas", 4);
+        buttonDict.Add("Squat op een been", 4);
+        buttonDict.Add("Goodmorning", 2);
+        buttonDict.Add("Uitvalspas", 3);
 
         // Wrist
-        buttonDict.Add("Pols rekken", 1);
+        buttonDict.Add("Onderarm rekken", 1);
         buttonDict.Add("Pols trainen", 2);
 
         // Calf
@@ -448,10 +448,10 @@ public class ButtonManager : MonoBehaviour {
         buttonDict.Add("Kuit trainen", 2);
 
         // Hip
-        buttonDict.Add("Achterkant bovenbeenspier rekken", 1);
-        buttonDict.Add("Balans houden", 2);
-        buttonDict.Add("Binnenzijde bovenbeenspier rekken", 3);
-        buttonDict.Add("Bovenbeenspier rekken", 4);
+        buttonDict.Add("Achterkant bovenbeenspier rekken", 3);
+        buttonDict.Add("Balans houden", 4);
+        buttonDict.Add("Binnenzijde bovenbeen rekken", 1);
+        buttonDict.Add("Bovenbeenspier rekken", 2);
 
         // Ankle
         buttonDict.Add("Evenwicht op 1 been", 1);

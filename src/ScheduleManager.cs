@@ -102,9 +102,10 @@ public class ScheduleManager : MonoBehaviour {
             DM.DeleteScheduleItem(item.Exercise);            
             childList = Grid.GetChildList();
             foreach (Transform child in childList) {
-                // Matches on the label text, which holds the translated or shortened name, so an
-                // item whose label differs from the stored name is not found here.
-                if (child.GetComponentInChildren<UILabel>().text == exercise) {
+                // Matches on the label text, which holds the stored name in Dutch and the
+                // translation in other languages.
+                string label = child.GetComponentInChildren<UILabel>().text;
+                if (label == exercise || label == TEM.GetTranslation(exercise)) {
                     Destroy(child.gameObject);
                 }
             }

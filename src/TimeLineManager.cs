@@ -72,8 +72,7 @@ public class TimeLineManager : MonoBehaviour
 		UILabel[] labels = g.GetComponentsInChildren<UILabel>();
 		if(labels != null)
 		{
-			// Stored dates use "dd:MM:yyyy", for example "05:03:2024"; SetDateLabel then ignores
-			// the parsed date and shows the current time.
+			// Stored dates use "dd:MM:yyyy", for example "05:03:2024".
 			labels[0].text = SetDateLabel(DateTime.ParseExact(item.Date, "dd:MM:yyyy", System.Globalization.CultureInfo.InvariantCulture));
 			labels[1].text = item.Notes;
 			if(Language.CurrentLanguage() != LanguageCode.NL)
@@ -97,7 +96,7 @@ public class TimeLineManager : MonoBehaviour
 	
 	/// <summary>
 	/// Shows a new item and saves it; the category label comes from the "cat" preference, not from
-	/// the catagory argument, and the saved record does not carry a category.
+	/// the catagory argument, and the saved record carries that same category.
 	/// </summary>
 	public void AddItem(int smiley, int painvalue, int catagory, string notes, string exercise)
 	{ 
@@ -140,6 +139,7 @@ public class TimeLineManager : MonoBehaviour
 		currentItem.Pain = painvalue;
 		currentItem.Notes = notes;
 		currentItem.Exercise = exercise;
+		currentItem.Catagory = PlayerPrefs.GetInt("cat");
 		// Saves the date captured when this component was created, not the moment of adding, so a
 		// long session stores the starting day.
 		currentItem.Date = now.ToString("dd:MM:yyyy");
@@ -151,27 +151,27 @@ public class TimeLineManager : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Always formats the current time; the time argument is unused. Hours and minutes below 10 get
+	/// Formats the given time. Hours and minutes below 10 get
 	/// a leading zero, so 9:05 becomes "09:05".
 	/// </summary>
 	private string SetDateLabel(DateTime time)
 	{	
-		if(DateTime.Now.Hour < 10)
+		if(time.Hour < 10)
 		{
-			if(DateTime.Now.Minute < 10)
+			if(time.Minute < 10)
 			{
-				return DateTime.Now.Day + " " + DateM.GetFullMonth(DateTime.Now.Month) + " " + Language.Get("Timeline_Prefab_At") +" 0"+DateTime.Now.Hour+":0"+DateTime.Now.Minute;
+				return time.Day + " " + DateM.GetFullMonth(time.Month) + " " + Language.Get("Timeline_Prefab_At") +" 0"+time.Hour+":0"+time.Minute;
 			}
 		}
-		if(DateTime.Now.Hour < 10)
+		if(time.Hour < 10)
 		{
-			return DateTime.Now.Day + " " + DateM.GetFullMonth(DateTime.Now.Month) + " " + Language.Get("Timeline_Prefab_At") +" 0"+DateTime.Now.Hour+":"+DateTime.Now.Minute;
+			return time.Day + " " + DateM.GetFullMonth(time.Month) + " " + Language.Get("Timeline_Prefab_At") +" 0"+time.Hour+":"+time.Minute;
 		}
-		if(DateTime.Now.Minute < 10)
+		if(time.Minute < 10)
 		{
-			return DateTime.Now.Day + " " + DateM.GetFullMonth(DateTime.Now.Month) + " " + Language.Get("Timeline_Prefab_At") +" "+DateTime.Now.Hour+":0"+DateTime.Now.Minute;
+			return time.Day + " " + DateM.GetFullMonth(time.Month) + " " + Language.Get("Timeline_Prefab_At") +" "+time.Hour+":0"+time.Minute;
 		}
-		return DateTime.Now.Day + " " + DateM.GetFullMonth(DateTime.Now.Month) + " " + Language.Get("Timeline_Prefab_At") +" "+DateTime.Now.Hour+":"+DateTime.Now.Minute;
+		return time.Day + " " + DateM.GetFullMonth(time.Month) + " " + Language.Get("Timeline_Prefab_At") +" "+time.Hour+":"+time.Minute;
 	}
 	
 	/// <summary>
