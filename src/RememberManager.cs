@@ -54,6 +54,7 @@ public class RememberManager : MonoBehaviour {
     private Schedule currentItem;
 
     void Start() {
+        CreateEventDelegates();
     }
 
     /// <summary>
@@ -377,7 +378,26 @@ public class RememberManager : MonoBehaviour {
         SetDateLabel();
     }
 
+    /// <summary>
+    /// Keeps the picked start time and repeat on the loaded row, or on a new "Schedule" row when the
+    /// whole schedule has none yet, turns notifications on and closes back to the schedule.
+    /// </summary>
     public void Done() {
+        bool isNew = currentItem == null;
+        if (isNew) {
+            currentItem = new Schedule();
+            currentItem.Exercise = "Schedule";
+        }
+        currentItem.StartTime = GetDateString();
+        currentItem.Repeat = interval;
+
+        if (isNew) {
+            DM.CreateNewScheduleItem(currentItem);
+        } else {
+            DM.UpdateScheduleItem(currentItem);
+        }
+        NM.CreateNotification();
+        TweenUp();
     }
 
     /// <summary>
