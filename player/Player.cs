@@ -197,7 +197,7 @@ public class Player
 		sb.Append(new string(' ', depth * 2)).Append(g.name);
 		foreach (var c in g.GetComponents<Component>())
 		{
-			if (c is UILabel l && l.text.Trim().Length > 0) sb.Append(" \"").Append(l.text).Append('"');
+			if (c is UILabel l && !string.IsNullOrWhiteSpace(l.text)) sb.Append(" \"").Append(l.text).Append('"');
 			if (c is UISprite s && s.spriteName.Length > 0) sb.Append(" [").Append(s.spriteName).Append(']');
 			if (c is UIButton b)
 			{
