@@ -104,10 +104,9 @@ public class Player
 		GameObject selection = null;
 		if (colliderName != null)
 		{
-			var hit = GameObject.Find(colliderName);
-			var collider = hit == null ? null : hit.GetComponent<SphereCollider>();
+			var collider = Scene.Colliders.FirstOrDefault(c => c.name == colliderName);
 			if (collider == null) return "unknown hotspot: " + colliderName;
-			if (Scene.Caster.enabled && collider.enabled) selection = hit;
+			if (Scene.Caster.enabled && collider.enabled && collider.gameObject.activeInHierarchy) selection = collider.gameObject;
 		}
 		if (Scene.Tapper.gameObject.activeInHierarchy && Scene.Tapper.enabled)
 			Scene.Tapper.gameObject.SendMessage("OnTap", new TapGesture { Selection = selection });

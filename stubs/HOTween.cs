@@ -1,5 +1,5 @@
 // Stand-in for the HOTween plug-in (Holoville.HOTween): HOTween.To tweens the named properties of a
-// target, whether or not its object is active, and calls OnComplete at the end. Eases are kept but
+// target, whether or not its object is active, and calls OnComplete at the end. Eases are taken but
 // not applied: every tween is linear.
 using System.Collections.Generic;
 using System.Linq;
@@ -8,14 +8,13 @@ using UnityEngine;
 
 namespace Holoville.HOTween
 {
-	public enum EaseType { Linear, EaseInBack, EaseOutBack }
+	public enum EaseType { EaseInBack, EaseOutBack }
 
 	public class TweenParms
 	{
 		internal List<(string name, Vector3 value, bool relative)> props = new List<(string, Vector3, bool)>();
 		internal float delay;
 		internal Core.TweenDelegate.TweenCallback onComplete;
-		internal EaseType ease;
 
 		public TweenParms Prop(string propName, object endValue, bool isRelative = false)
 		{
@@ -23,7 +22,7 @@ namespace Holoville.HOTween
 			return this;
 		}
 
-		public TweenParms Ease(EaseType easeType) { ease = easeType; return this; }
+		public TweenParms Ease(EaseType easeType) { return this; }
 		public TweenParms Delay(float delay) { this.delay = delay; return this; }
 		public TweenParms OnComplete(Core.TweenDelegate.TweenCallback function) { onComplete = function; return this; }
 	}

@@ -42,8 +42,6 @@ namespace UnityEngine
 		Transform mTransform;
 		public bool activeSelf { get; private set; } = true;
 
-		public GameObject(string name) : this(name, null, false) { }
-
 		internal GameObject(string name, Transform parent, bool asset)
 		{
 			this.name = name;
@@ -215,7 +213,6 @@ namespace UnityEngine
 		public Vector3 eulerAngles
 		{
 			get { var e = rotation.euler; return new Vector3(Wrap(e.x), Wrap(e.y), Wrap(e.z)); }
-			set { rotation = new Quaternion(value); }
 		}
 
 		static float Wrap(float a) { a %= 360f; return a < 0 ? a + 360f : a; }
@@ -233,7 +230,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -289,9 +285,9 @@ namespace UnityEngine
 		public static float deltaTime { get { return 1f / 60f; } }
 	}
 
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
-	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
-	public enum iPhoneGeneration { Unknown, iPhone4S, iPhone5S }
+	public enum ScreenOrientation { Portrait, AutoRotation }
+	public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp }
+	public enum iPhoneGeneration { iPhone4S, iPhone5S }
 
 	public static class Screen
 	{
@@ -491,8 +487,8 @@ namespace UnityEngine
 				{
 					s.destroyed = true;
 					foreach (var c in s.components) c.destroyed = true;
-					behaviours.RemoveAll(b => b.gameObject == null);
 				}
+				behaviours.RemoveAll(b => b.destroyed);
 				if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 				roots.Remove(g);
 			}
