@@ -149,7 +149,7 @@ public class UIProgressBar : MonoBehaviour
 		get { return mValue; }
 		set
 		{
-			mValue = Mathf.Lerp(0f, 1f, value);
+			mValue = System.Math.Clamp(value, 0f, 1f);
 			current = this;
 			try { EventDelegate.Execute(onChange); }
 			finally { current = null; }

@@ -552,11 +552,8 @@ namespace UnityEngine
 			}
 			foreach (var copy in map.Values.ToList()) Remap(copy, map);
 			var root = (GameObject)map[prefab];
-			root.transform.localScale = Vector3.one;
 			foreach (var g in root.Subtree()) g.asset = false;
-			Transform t = root.transform;
-			typeof(Transform).GetField("mParent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, null);
-			t.parent = parent.transform;
+			root.transform.parent = parent.transform;
 			foreach (var g in root.Subtree())
 				foreach (var mb in g.components.OfType<MonoBehaviour>())
 				{
