@@ -82,7 +82,7 @@ public class JobTests : PlayerTest
 		Assert.Contains("HeaderLabel \"Pulleys\"", screen);
 		Assert.Contains("figure: playing Katrollen, yaw 180, props HandleLeft HandleRight Stool Elastics02", screen);
 		Assert.Contains("hotspots: off", screen);
-		Assert.False(P.Scene.Human.GetComponentsInChildren<LensFlare>().Any(f => f.enabled));
+		Assert.DoesNotContain(P.Scene.Human.GetComponentsInChildren<LensFlare>(), f => f.enabled);
 		Assert.Contains("camera: fov 43.5, position (0, 0.23, -1.768), rotation (4, 0, 0)", screen);
 
 		screen = Do("tap KneeColliderLeft");
