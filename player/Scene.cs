@@ -9,7 +9,7 @@ using UnityEngine;
 
 public class Scene
 {
-	public GameObject UIRoot, Human, FingerGesturesObj;
+	public GameObject UIRoot, Human;
 	public Camera Cam;
 	public TapRecognizer Tapper;
 	public DragRecognizer Dragger;
@@ -171,7 +171,7 @@ public class Scene
 		Line<LineRenderer02>("Line02", elastics03, new Vector3(-0.6f, 0.2f, 0)).HalterPoint01 = pointRight;
 
 		// Touch input.
-		FingerGesturesObj = Obj("FingerGestures", null);
+		var FingerGesturesObj = Obj("FingerGestures", null);
 		Tapper = FingerGesturesObj.AddComponent<TapRecognizer>();
 		Dragger = FingerGesturesObj.AddComponent<DragRecognizer>();
 		Dragger.enabled = false;
