@@ -91,10 +91,13 @@ public class RememberManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Takes the date from the argument but still uses the hour and minute fields, so the time
-    /// shown is whatever was last picked, not the time inside the argument.
+    /// Makes the argument's date and time the screen's own, so the label shows it and Done keeps it
+    /// until the user picks another.
     /// </summary>
     void SetDateLabel(DateTime date) {
+        datePicked = date;
+        hour = date.Hour;
+        minute = date.Minute;
 
         string day = DateM.GetDayOfWeek((int)date.DayOfWeek);
         string month = DateM.GetMonth(date.Month);

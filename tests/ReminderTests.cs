@@ -30,8 +30,12 @@ public class ReminderTests : PlayerTest
 
 		Start("nl_NL.UTF-8");
 		screen = Do("tap", "click HomeButton", "click RadialButton03", "click RememberButton");
-		Assert.Contains("DateLabel \"donderdag 24 dec. 00:00\"", screen);
+		Assert.Contains("DateLabel \"donderdag 24 dec. 09:05\"", screen);
 		Assert.Contains("RepeatLabel \"Elke dag\"", screen);
+		Do("click RememberDone");
+		Assert.Equal("24-12-2026 09:05", P.Scene.DM.GetScheduleItem("Schedule").StartTime);
+
+		Do("click RememberButton");
 
 		screen = Do("click RememberReset");
 		Assert.Matches("DateLabel \".* 00:00\"", screen);
@@ -53,7 +57,8 @@ public class ReminderTests : PlayerTest
 		Assert.Equal(("01-02-2027 14:30", "Every week", 0), (row.StartTime, row.Repeat, row.Category));
 		Assert.Null(P.Scene.DM.GetScheduleItem("Schedule"));
 
-		screen = Do("click RememberButton", "send RememberManager SetScreenInfo Katrollen");
+		Start();
+		screen = Do("tap", "click HomeButton", "click RadialButton03", "click RememberButton", "send RememberManager SetScreenInfo Katrollen");
 		Assert.Contains("DateLabel \"Monday 1 Feb. 14:30\"", screen);
 		Assert.Contains("RepeatLabel \"Every week\"", screen);
 	}
