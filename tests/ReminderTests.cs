@@ -35,9 +35,7 @@ public class ReminderTests : PlayerTest
 		Do("click RememberDone");
 		Assert.Equal("24-12-2026 09:05", P.Scene.DM.GetScheduleItem("Schedule").StartTime);
 
-		Do("click RememberButton");
-
-		screen = Do("click RememberReset");
+		screen = Do("click RememberButton", "click RememberReset");
 		Assert.Matches("DateLabel \".* 00:00\"", screen);
 		Assert.DoesNotContain("24 dec", screen);
 	}
