@@ -237,9 +237,8 @@ public class InfoManager : MonoBehaviour {
 			this.MeasureButton.gameObject.SetActive(false);
 			isActive = true;
 		}else{
-			// The caster is also disabled on the hide path. Nothing shown in this class enables it
-			// again.
-			caster.enabled = false;
+			// Hiding the panel lets taps reach the model again.
+			caster.enabled = true;
 			TweenAlpha.Begin(InfoPanel, 0.5f, 0f).onFinished.Add(ed);
 			this.MeasureButton.gameObject.SetActive(true);
 		}

@@ -96,6 +96,7 @@ public class MeasureManager : MonoBehaviour {
 		ResetSmileys();
 		slider.value = 0f;
 		noteInput.value = null;
+		notes = " ";
 		drag.enabled = true;
 		MeasurePanel.SetActive(false);
 	}

@@ -61,12 +61,14 @@ public class RadialManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Closes the menu without the home button toggle. The home button rotates back only if the
-	/// menu was actually open.
+	/// Closes the menu without the home button toggle. The home button rotates back, and the calf
+	/// and ankle colliders come back on, only if the menu was actually open.
 	/// </summary>
 	public void TweenRadialClosedWithoutHome(){
 		if(HomeButtonPressed == true){
 			TweenHomeButton();
+			CalfeCollider.enabled = true;
+			AnkleCollider.enabled = true;
 		}
 		Holoville.HOTween.HOTween.To(RadialButtons[4].transform, SM.GetRadialTweenSpeed (), new Holoville.HOTween.TweenParms ().Prop ("localPosition", new Vector3(0.0f, 0.0f, 0.0f)).Delay(0f).Ease (Holoville.HOTween.EaseType.EaseInBack));
 		Holoville.HOTween.HOTween.To(RadialButtons[3].transform, SM.GetRadialTweenSpeed (), new Holoville.HOTween.TweenParms ().Prop ("localPosition", new Vector3(0.0f, 0.0f, 0.0f)).Delay(0.15f).Ease (Holoville.HOTween.EaseType.EaseInBack));

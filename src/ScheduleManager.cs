@@ -106,6 +106,9 @@ public class ScheduleManager : MonoBehaviour {
                 // translation in other languages.
                 string label = child.GetComponentInChildren<UILabel>().text;
                 if (label == exercise || label == TEM.GetTranslation(exercise)) {
+                    // Destroy takes effect at the end of the frame; detached, the row leaves the
+                    // count below at once.
+                    child.parent = null;
                     Destroy(child.gameObject);
                 }
             }
@@ -221,13 +224,17 @@ public class ScheduleManager : MonoBehaviour {
         UISprite[] sprites = UIButton.current.transform.parent.gameObject.GetComponentsInChildren<UISprite>();
         Schedule item;
 
-        // The sprite name is mapped back to the stored name only for the shoulder exercise; rows
-        // using "Squat" or "Handen draaien" sprites look up those names instead of the stored
-        // ones.
+        // The sprite name is mapped back to the stored name; rows stored as "KSquat" or
+        // "NHanden draaien" show the name without its leading letter.
         if (sprites[1].spriteName == "SchouderVEAB") {
             item = DM.GetScheduleItem("Schouder voor en achterwaarts bewegen");
         } else {
             item = DM.GetScheduleItem(sprites[1].spriteName);
+        }
+        if (item == null && sprites[1].spriteName == "Squat") {
+            item = DM.GetScheduleItem("KSquat");
+        } else if (item == null && sprites[1].spriteName == "Handen draaien") {
+            item = DM.GetScheduleItem("NHanden draaien");
         }
 
 

@@ -869,7 +869,8 @@ public class SelectExerciseManager : MonoBehaviour
 		{
 			if (dict.TryGetValue(pair.Key, out val))
 			{
-				if(pair.Value == EM.GetCatagory())
+				// Squat sits at another slot per category, so it always takes the shared-name branch.
+				if(pair.Value == EM.GetCatagory() && pair.Key != "Squat")
 				{
 					ButtonClicked[(val-1)] = true;
 					DisableButton(b[(val-1)].GetComponent<UIButton>());

@@ -140,9 +140,7 @@ public class TimeLineManager : MonoBehaviour
 		currentItem.Notes = notes;
 		currentItem.Exercise = exercise;
 		currentItem.Catagory = PlayerPrefs.GetInt("cat");
-		// Saves the date captured when this component was created, not the moment of adding, so a
-		// long session stores the starting day.
-		currentItem.Date = now.ToString("dd:MM:yyyy");
+		currentItem.Date = DateTime.Now.ToString("dd:MM:yyyy");
 		
 		DM.CreateNewTimeLineItem(currentItem);
 		

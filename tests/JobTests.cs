@@ -102,6 +102,7 @@ public class JobTests : PlayerTest
 		screen = Do("click InfoButton");
 		Assert.DoesNotContain("InfoPanel", screen);
 		Assert.Contains("MeasureButton", screen);
+		Assert.True(P.Scene.Caster.enabled);
 	}
 
 	[Fact]
@@ -120,6 +121,9 @@ public class JobTests : PlayerTest
 		var row = P.Scene.DM.GetTimelineItems().Single();
 		Assert.Equal((3, 45, "ging goed", "Bolletje maken", 1), (row.Smile, row.Pain, row.Notes, row.Exercise, row.Catagory));
 		Assert.Equal(1, Find("TimelineGrid").transform.childCount);
+
+		Do("click MeasureButton", "click 5", "click MeasureDone");
+		Assert.Equal(" ", P.Scene.DM.GetTimelineItems().Last().Notes);
 	}
 
 	[Fact]
@@ -161,6 +165,10 @@ public class JobTests : PlayerTest
 
 		screen = Do("click HomeButton", "click RadialButton04");
 		Assert.Contains("ExerciseHeader \"Hip\"", screen);
+
+		screen = Do("click HomeButton", "click RadialButton01", "click HomeButton", "tap BackCollider");
+		Assert.Contains("ExerciseHeader \"Back\"", screen);
+		Assert.Contains("CalveColliderLeft CalveColliderRight HipColliderLeft HipColliderRight AnkleColliderLeft", screen);
 	}
 
 	[Fact]
@@ -182,6 +190,7 @@ public class JobTests : PlayerTest
 		screen = Do("click ScheduleButton01", "click SelectDone", "click ChooserDone");
 		Assert.DoesNotContain("Pulleys", screen);
 		Assert.Equal(new[] { "Squat" }, P.Scene.DM.GetExerciseList());
+		Assert.Equal(0, PlayerPrefs.GetInt("Notif"));
 	}
 
 	[Fact]
@@ -205,6 +214,12 @@ public class JobTests : PlayerTest
 
 		screen = Do("click HomeButton", "click RadialButton03", "click ScheduleDone");
 		Assert.DoesNotContain("SchedulePanel", screen);
+
+		P.Scene.DM.CreateNewScheduleItem(new Schedule { Exercise = "KSquat", Category = 4 });
+		Start();
+		screen = Do("tap", "click HomeButton", "click RadialButton03", "click 99997/Delete");
+		Assert.DoesNotContain("Squat", screen);
+		Assert.Equal(new[] { "Katrollen" }, P.Scene.DM.GetExerciseList());
 	}
 
 	[Fact]

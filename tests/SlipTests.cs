@@ -36,6 +36,17 @@ public class SlipTests : PlayerTest
 	}
 
 	[Fact]
+	public void SquatChosenInBackMarksItsBackSlot()
+	{
+		Start();
+		P.Scene.DM.CreateNewScheduleItem(new Schedule { Exercise = "Squat", Category = 1 });
+		Start();
+		var screen = Do("tap", "click HomeButton", "click RadialButton03", "click SelectExercises", "tap BackCollider");
+		Assert.Single(Regex.Matches(screen, "colour white"));
+		Assert.Contains("ScheduleButton14 colour white", screen);
+	}
+
+	[Fact]
 	public void ForearmStretchHasItsOwnFraming()
 	{
 		Start();
