@@ -14,6 +14,7 @@ public class RadialManager : MonoBehaviour {
 	public SphereCollider AnkleCollider;
 
 	bool HomeButtonPressed;
+	bool hotspotsWereOn;
 
 	/// <summary>
 	/// Toggles the menu open or closed based on HomeButtonPressed.
@@ -28,7 +29,9 @@ public class RadialManager : MonoBehaviour {
 
 	void TweenRadialOpen(){		
 		// The calf and ankle hotspot colliders are turned off while the menu is open, so taps on
-		// the menu cannot select those hotspots.
+		// the menu cannot select those hotspots. Closing turns them back on if they were on, or if
+		// the scene was reset meanwhile; during an exercise they stay off.
+		hotspotsWereOn = CalfeCollider.enabled;
 		CalfeCollider.enabled = false;
 		AnkleCollider.enabled = false;
 		// Button 4 is usable only after a hotspot has been chosen.
@@ -55,20 +58,20 @@ public class RadialManager : MonoBehaviour {
 		Holoville.HOTween.HOTween.To(RadialButtons[3].transform, SM.GetRadialTweenSpeed (), new Holoville.HOTween.TweenParms ().Prop ("localPosition", new Vector3(0.0f, 0.0f, 0.0f)).Delay(0.15f).Ease (Holoville.HOTween.EaseType.EaseInBack));
 		Holoville.HOTween.HOTween.To(RadialButtons[2].transform, SM.GetRadialTweenSpeed (), new Holoville.HOTween.TweenParms ().Prop ("localPosition", new Vector3(0.0f, 0.0f, 0.0f)).Delay(0.3f).Ease (Holoville.HOTween.EaseType.EaseInBack));
 		Holoville.HOTween.HOTween.To(RadialButtons[1].transform, SM.GetRadialTweenSpeed (), new Holoville.HOTween.TweenParms ().Prop ("localPosition", new Vector3(0.0f, 0.0f, 0.0f)).Delay(0.45f).Ease (Holoville.HOTween.EaseType.EaseInBack));
-		CalfeCollider.enabled = true;
-		AnkleCollider.enabled = true;
+		CalfeCollider.enabled = CalfeCollider.enabled || hotspotsWereOn;
+		AnkleCollider.enabled = AnkleCollider.enabled || hotspotsWereOn;
 		HomeButtonPressed = false;
 	}
 	
 	/// <summary>
 	/// Closes the menu without the home button toggle. The home button rotates back, and the calf
-	/// and ankle colliders come back on, only if the menu was actually open.
+	/// and ankle colliders come back as they were, only if the menu was actually open.
 	/// </summary>
 	public void TweenRadialClosedWithoutHome(){
 		if(HomeButtonPressed == true){
 			TweenHomeButton();
-			CalfeCollider.enabled = true;
-			AnkleCollider.enabled = true;
+			CalfeCollider.enabled = CalfeCollider.enabled || hotspotsWereOn;
+			AnkleCollider.enabled = AnkleCollider.enabled || hotspotsWereOn;
 		}
 		Holoville.HOTween.HOTween.To(RadialButtons[4].transform, SM.GetRadialTweenSpeed (), new Holoville.HOTween.TweenParms ().Prop ("localPosition", new Vector3(0.0f, 0.0f, 0.0f)).Delay(0f).Ease (Holoville.HOTween.EaseType.EaseInBack));
 		Holoville.HOTween.HOTween.To(RadialButtons[3].transform, SM.GetRadialTweenSpeed (), new Holoville.HOTween.TweenParms ().Prop ("localPosition", new Vector3(0.0f, 0.0f, 0.0f)).Delay(0.15f).Ease (Holoville.HOTween.EaseType.EaseInBack));

@@ -87,6 +87,10 @@ public class JobTests : PlayerTest
 
 		screen = Do("tap KneeColliderLeft");
 		Assert.DoesNotContain("ExercisePanel", screen);
+
+		screen = Do("click HomeButton", "click HomeButton", "tap CalveColliderLeft");
+		Assert.Contains("hotspots: off", screen);
+		Assert.DoesNotContain("ExercisePanel", screen);
 	}
 
 	[Fact]
