@@ -20,7 +20,6 @@ public class TimeLineManager : MonoBehaviour
 	private Timeline currentItem;
 	private List<Timeline> TimelineList;
 	private int itemCounter;
-	private DateTime now = DateTime.Now;
 	/// <summary>
 	/// Item names are this number minus the item id, so newer items get smaller names and, if the
 	/// grid sorts by name, appear first.
