@@ -77,7 +77,7 @@ public class RememberManager : MonoBehaviour {
     void SetDateLabel() {
 
         string day = DateM.GetDayOfWeek((int)datePicked.DayOfWeek);
-        string month = DateM.GetMonth((int)datePicked.Month);
+        string month = DateM.GetMonth(datePicked.Month);
 
         if (hour < 10 && minute < 10) {
             DateLabel.text = day + " " + datePicked.Day + " " + month + ". 0" + hour + ":0" + minute;
