@@ -226,8 +226,7 @@ public class InfoManager : MonoBehaviour {
 			if(Language.CurrentLanguage() != LanguageCode.NL){
 				// The translated name is expected to carry a three-character prefix, which
 				// Substring(3) strips. A translation shorter than three characters throws here.
-				string str = TEM.GetTranslation(AM.GetCurrentAnimation());
-				HeaderLabel.text = str.Substring(3);
+				HeaderLabel.text = TEM.GetTranslation(AM.GetCurrentAnimation()).Substring(3);
 
 			}else{
 				HeaderLabel.text = AM.GetCurrentAnimation();
