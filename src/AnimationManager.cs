@@ -1,7 +1,6 @@
 using UnityEngine;
 using Holoville.HOTween;
 using System.Collections.Generic;
-using Holoville.HOTween.Core;
 
 /// <summary>
 /// Drives the 3D figure. For each exercise it picks the clip, props, view rotation and header, and

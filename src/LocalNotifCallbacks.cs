@@ -1,5 +1,4 @@
 using UnityEngine;
-using SimpleSQL;
 
 /// <summary>
 /// Receives local-notification callbacks by method name. Both handlers do nothing.
