@@ -2,9 +2,9 @@ using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
-/// The slips mended in the timeline, the schedule's button table and the camera framing.
+/// Per-region rules of the timeline, the schedule's button table and the camera framing.
 /// </summary>
-public class SlipTests : PlayerTest
+public class RegionRuleTests : PlayerTest
 {
 	[Fact]
 	public void StoredRatingShowsItsOwnDateAndRegion()
